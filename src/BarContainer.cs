@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
-using mshtml;
 using MessengerAPI;
 
 namespace Transients
@@ -307,7 +306,7 @@ namespace Transients
 			this.rtxtComment.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.Vertical;
 			this.rtxtComment.Size = new System.Drawing.Size(120, 39);
 			this.rtxtComment.TabIndex = 9;
-			this.rtxtComment.Text = "click to enter personal comment ";
+			this.rtxtComment.Text = "click to enter personal comment";
 			this.rtxtComment.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rtxtComment_KeyDown);
 			this.rtxtComment.Leave += new System.EventHandler(this.rtxtComment_Leave);
 			this.rtxtComment.MouseDown += new System.Windows.Forms.MouseEventHandler(this.rtxtComment_MouseDown);
@@ -1097,7 +1096,7 @@ namespace Transients
 			string userName = System.Environment.UserName;
 			// The data folder is fixed under Documents and Settings for the current user name,
 			// whatever the profile's actual location.
-			this.fileDirNameMain = @"C:\Documents and Settings\" + userName + @"\My Documents\Transients\";
+			this.fileDirNameMain = @"C:/Documents and Settings/" + userName + @"/My Documents/Transients/";
 			if(!Directory.Exists(fileDirNameMain))
 			{
 				//the whole need to do is program startup and the directory does not exist
@@ -1114,7 +1113,7 @@ namespace Transients
 		public bool doesCurrDateDirExist()
 		{
 			string directoryName = GetDateString(DateTime.Today);
-			string dirPathCheck = fileDirNameMain + directoryName + @"\";
+			string dirPathCheck = fileDirNameMain + directoryName + @"/";
 			if(Directory.Exists(dirPathCheck))
 			{
 				return true;
@@ -1152,7 +1151,7 @@ namespace Transients
 		}
 
 		/// <summary>
-		/// Returns the CurrentInfo folder without a trailing backslash, creating the main folder
+		/// Returns the CurrentInfo folder without a trailing slash, creating the main folder
 		/// and CurrentInfo when missing. Callers add the separator themselves.
 		/// </summary>
 		public string CurrentInfoDir()
@@ -1193,13 +1192,14 @@ namespace Transients
 			//shortcut method of testing if the program is run for the very fist time..
 			string tempString = (string)rKey.GetValue("accessed");//returns null if accesed is not stored
 			// A missing "accessed" value marks the first run. Cancelling the properties dialog
-			// then calls Application.Exit.
+			// then calls Application.Exit, once the message loop runs: closing the form while
+			// its handle is still being created leaves it disposed in mid-creation.
 			if(tempString == null)//the registry has not been set
 			{
 				//if the intro form is cancelled, quit the whole program
 				if(DialogResult.OK != updateProperties())
 				{
-					Application.Exit();
+					base.BeginInvoke(new MethodInvoker(Application.Exit));
 				}
 			}
 
@@ -1412,7 +1412,7 @@ namespace Transients
 				System.Diagnostics.Debug.WriteLine(toAppendString);
 
 				string saveDir = this.CurrentInfoDir();
-				string saveFileName = saveDir + "\\TodaysMood.txt";
+				string saveFileName = saveDir + "/TodaysMood.txt";
 				
 				//write the title and create streamwriter
 				StreamWriter writer = new StreamWriter(saveFileName, true);
@@ -1501,7 +1501,7 @@ namespace Transients
 				System.Diagnostics.Debug.WriteLine(toAppendString);
 
 				string saveDir = this.CurrentInfoDir();
-				string saveFileName = saveDir + "\\TodaysLocation.txt";
+				string saveFileName = saveDir + "/TodaysLocation.txt";
 				
 				//write the title and create streamwriter
 				StreamWriter writer = new StreamWriter(saveFileName, true);
@@ -1589,7 +1589,7 @@ namespace Transients
 				System.Diagnostics.Debug.WriteLine(toAppendString);
 
 				string saveDir = this.CurrentInfoDir();
-				string saveFileName = saveDir + "\\TodaysActivity.txt";
+				string saveFileName = saveDir + "/TodaysActivity.txt";
 				
 				//write the title and create streamwriter
 				StreamWriter writer = new StreamWriter(saveFileName, true);
@@ -1676,7 +1676,7 @@ namespace Transients
 				System.Diagnostics.Debug.WriteLine(toAppendString);
 
 				string saveDir = this.CurrentInfoDir();
-				string saveFileName = saveDir + "\\TodaysComment.txt";
+				string saveFileName = saveDir + "/TodaysComment.txt";
 				
 				//write the title and create streamwriter
 				StreamWriter writer = new StreamWriter(saveFileName, true);
@@ -1751,7 +1751,7 @@ namespace Transients
 			// The file is rewritten from the list box each time. An empty list leaves no file, so
 			// pages built from it have no links section.
 			string saveDir = this.CurrentInfoDir();
-			string saveFileName = saveDir + "\\TodaysLinks.txt";
+			string saveFileName = saveDir + "/TodaysLinks.txt";
 
 			//delete the file name if it exists and write again.
 			if(System.IO.File.Exists(saveFileName)) System.IO.File.Delete(saveFileName);
@@ -1795,7 +1795,7 @@ namespace Transients
 			}
 
 			string saveDir = this.CurrentInfoDir();
-			string saveFileName = saveDir + "\\TodaysLinks.txt";
+			string saveFileName = saveDir + "/TodaysLinks.txt";
 
 			//write the title and create streamwriter
 			StreamWriter writer = new StreamWriter(saveFileName, true);
@@ -1902,13 +1902,13 @@ namespace Transients
 				UpdatePhoto(p);
 				Debug.WriteLine(Path.GetFileName(temp[0]));
 			
-				// The copy is saved under CurrentInfo\Photos with the dropped file's own name,
+				// The copy is saved under CurrentInfo/Photos with the dropped file's own name,
 				// after the size limits above.
-				string dir = CurrentInfoDir() + @"\" + "Photos";
+				string dir = CurrentInfoDir() + @"/" + "Photos";
 				if(!Directory.Exists(dir)) Directory.CreateDirectory(dir);
 	
 				//save the selected picture to storage
-				String savePath = dir + @"\" + Path.GetFileName(temp[0]);
+				String savePath = dir + @"/" + Path.GetFileName(temp[0]);
 				
 				//store the photo in today's photo directory
 				p.Store(savePath, false, 24);
@@ -1944,8 +1944,8 @@ namespace Transients
 		{
 			// Rewrites the photo list from photoAry, one path per line, in viewing order. An empty
 			// list leaves no file.
-			string saveDir = this.CurrentInfoDir() + @"\" + "Photos";
-			string saveFileName = saveDir + @"\" + "TodaysPhotos.txt";
+			string saveDir = this.CurrentInfoDir() + @"/" + "Photos";
+			string saveFileName = saveDir + @"/" + "TodaysPhotos.txt";
 
 			//delete the file name if it exists and write again.
 			if(System.IO.File.Exists(saveFileName)) System.IO.File.Delete(saveFileName);
@@ -1988,14 +1988,14 @@ namespace Transients
 			}
 						
 			//create the directory for the HTML photos
-			String dir = fileLocation + @"Photos\ForHTML";;
-			// fileLocation must end with a backslash, since "Photos\ForHTML" is appended directly.
+			String dir = fileLocation + @"Photos/ForHTML";;
+			// fileLocation must end with a slash, since "Photos/ForHTML" is appended directly.
 			if(!Directory.Exists(dir)) Directory.CreateDirectory(dir);
 
 
 			//store the photo with photo path name
 			System.IO.FileInfo temp = new System.IO.FileInfo(photoPath);
-			p.Store(dir+@"\"+temp.Name, false, 24);
+			p.Store(dir+@"/"+temp.Name, false, 24);
 		}
 #region calendar archiving systems
 		private void historyCalendar_DateSelected(object sender, System.Windows.Forms.DateRangeEventArgs e)
@@ -2016,7 +2016,7 @@ namespace Transients
 			// Pages for a picked day come from its archived folder. A day appears only after
 			// clearBar has moved a bar into it; this holds for today too, since GenerateHTML is
 			// called with forToday false.
-			String tempPath = fileDirNameMain + startDate + @"\";
+			String tempPath = fileDirNameMain + startDate + @"/";
 					
 			if(!Directory.Exists(tempPath))
 			{
@@ -2458,7 +2458,7 @@ namespace Transients
 			{
 				string dateString = GetDateString(DateTime.Today);
 				string htmlPath = this.GenerateHTML(dateString, DateTime.Today.ToLongDateString(), true);
-				string currInfoPath = CurrentInfoDir() + @"\";
+				string currInfoPath = CurrentInfoDir() + @"/";
 				// The viewer opens a copy named "tLifeMessage" + date + ".html", replaced on each
 				// send. The "tLife" page stays as GenerateHTML wrote it.
 				string messagePath = currInfoPath + "tLifeMessage" + dateString + ".html";
@@ -2481,7 +2481,7 @@ namespace Transients
 		private void StoreTodayListItems()
 		{
 			// Items keep the leading space AddToTodayListBox adds.
-			string saveFileName = this.CurrentInfoDir() + "\\TodaysItemList.txt";
+			string saveFileName = this.CurrentInfoDir() + "/TodaysItemList.txt";
 
 			//delete the file name if it exists and write again.
 			if(System.IO.File.Exists(saveFileName)) System.IO.File.Delete(saveFileName);
@@ -2508,7 +2508,7 @@ namespace Transients
 		//store the to do list, both for today and for the next start of the program
 		private void StoreToDoListItems()
 		{
-			string saveFileName = this.CurrentInfoDir() + "\\TodaysToDoList.txt";
+			string saveFileName = this.CurrentInfoDir() + "/TodaysToDoList.txt";
 			if(System.IO.File.Exists(saveFileName)) System.IO.File.Delete(saveFileName);
 
 			string keepFileName = fileDirNameMain + "ToDoList.txt";
@@ -2539,7 +2539,7 @@ namespace Transients
 		//reload the today list from the last run
 		private void LoadTodayListItems()
 		{
-			string loadFileName = this.CurrentInfoDir() + "\\TodaysItemList.txt";
+			string loadFileName = this.CurrentInfoDir() + "/TodaysItemList.txt";
 			string textFromFile = "";
 			if(System.IO.File.Exists(loadFileName))
 			{
@@ -2582,7 +2582,7 @@ namespace Transients
 			// A field is restored only when its file exists in CurrentInfo. The text shown comes
 			// from the registry's last value, not from the file, and an empty value shows the
 			// prompt again.
-			string moodFile = this.CurrentInfoDir() + "\\TodaysMood.txt";
+			string moodFile = this.CurrentInfoDir() + "/TodaysMood.txt";
 			if(System.IO.File.Exists(moodFile))
 			{
 				lastValue = (String) rKey.GetValue("lastMood");
@@ -2602,7 +2602,7 @@ namespace Transients
 				}
 			}
 
-			string locationFile = this.CurrentInfoDir() + "\\TodaysLocation.txt";
+			string locationFile = this.CurrentInfoDir() + "/TodaysLocation.txt";
 			if(System.IO.File.Exists(locationFile))
 			{
 				lastValue = (String) rKey.GetValue("lastLocation");
@@ -2622,7 +2622,7 @@ namespace Transients
 				}
 			}
 
-			string activityFile = this.CurrentInfoDir() + "\\TodaysActivity.txt";
+			string activityFile = this.CurrentInfoDir() + "/TodaysActivity.txt";
 			if(System.IO.File.Exists(activityFile))
 			{
 				lastValue = (String) rKey.GetValue("lastActivity");
@@ -2642,7 +2642,7 @@ namespace Transients
 				}
 			}
 
-			string commentFile = this.CurrentInfoDir() + "\\TodaysComment.txt";
+			string commentFile = this.CurrentInfoDir() + "/TodaysComment.txt";
 			if(System.IO.File.Exists(commentFile))
 			{
 				lastValue = (String) rKey.GetValue("lastComment");
@@ -2666,7 +2666,7 @@ namespace Transients
 		//reload the links from the last run, title and url on alternating lines
 		private void LoadTodaysLinks()
 		{
-			string loadFileName = this.CurrentInfoDir() + "\\TodaysLinks.txt";
+			string loadFileName = this.CurrentInfoDir() + "/TodaysLinks.txt";
 			if(System.IO.File.Exists(loadFileName))
 			{
 				string title = "";
@@ -2690,7 +2690,7 @@ namespace Transients
 		//reload the last viewed photo and the photo list
 		private void LoadLastPhoto()
 		{
-			string photoDir = this.CurrentInfoDir() + "\\Photos";
+			string photoDir = this.CurrentInfoDir() + "/Photos";
 			string lastPhoto = (String) rKey.GetValue("lastViewedPhoto");
 			// The last photo is shown only if its file still exists. It gets the same 1024/1280
 			// limits as a dropped photo.
@@ -2712,13 +2712,13 @@ namespace Transients
 				UpdatePhoto(p);
 			}
 
-			if(File.Exists(photoDir + "\\TodaysPhotos.txt"))
+			if(File.Exists(photoDir + "/TodaysPhotos.txt"))
 			{
 				// photoAry is rebuilt from the saved list, so navigation resumes in the saved
 				// order.
 				photoAry.Clear();
 				string photoPath;
-				StreamReader reader = new StreamReader(photoDir + "\\TodaysPhotos.txt");
+				StreamReader reader = new StreamReader(photoDir + "/TodaysPhotos.txt");
 				while((photoPath = reader.ReadLine()) != null)
 				{
 					photoAry.Add(photoPath);
@@ -2796,11 +2796,11 @@ namespace Transients
 			String tempDir=null;
 			if(forToday)
 			{
-				tempDir = CurrentInfoDir() + @"\";
+				tempDir = CurrentInfoDir() + @"/";
 			}
 			else
 			{
-				tempDir = fileDirNameMain + dateString + @"\";
+				tempDir = fileDirNameMain + dateString + @"/";
 			}
 			
 			String saveDir = tempDir+@"tLife"+dateString+@".html";
@@ -2880,7 +2880,7 @@ namespace Transients
 			this.StorePhoto();
 
 			//display photos in HTML, 240 x 180
-			string photoFileDir = tempDir + @"Photos\TodaysPhotos.txt";
+			string photoFileDir = tempDir + @"Photos/TodaysPhotos.txt";
 			// The StorePhoto call above always rewrites the CurrentInfo photo list from photoAry,
 			// whichever folder this page is built from.
 			if(System.IO.File.Exists(photoFileDir))
@@ -2891,10 +2891,11 @@ namespace Transients
 				StreamReader le_reader = new StreamReader(photoFileDir, true);
 				while ((photoFromFile = le_reader.ReadLine()) != null)
 				{
-					// Each listed photo is reloaded into the shared phtml, scaled to fit 240 x 180
-					// (2048 x 1024 becomes 240 x 120) and saved under Photos\ForHTML with its own
+					// Each listed photo is reloaded by its file name from this day's Photos folder
+					// into the shared phtml, scaled to fit 240 x 180
+					// (2048 x 1024 becomes 240 x 120) and saved under Photos/ForHTML with its own
 					// file name.
-					phtml.Load(photoFromFile);
+					phtml.Load(tempDir + @"Photos/" + Path.GetFileName(photoFromFile));
 					
 					//resize and store the photo for HTML display
 					ScalePhoto(new Size(240,180), phtml);
@@ -2902,7 +2903,7 @@ namespace Transients
 
 					FileInfo tempPI = new System.IO.FileInfo(photoFromFile);
 					// The img source is the absolute local path of that scaled copy.
-					string tempString = tempDir+@"Photos\ForHTML\"+tempPI.Name;
+					string tempString = tempDir+@"Photos/ForHTML/"+tempPI.Name;
 
 					toBeWritten = toBeWritten + "<img src=\"" + tempString + "\"border=\"0\" />&nbsp;&nbsp;";
 				}
@@ -2911,7 +2912,7 @@ namespace Transients
 			}
 		
 			//display links to blogs in the order that they have been posted today
-			string blogFileDir = tempDir + @"BlogEntries\TodaysBlogs.txt";
+			string blogFileDir = tempDir + @"BlogEntries/TodaysBlogs.txt";
 			Debug.WriteLine("BlogDir: " + blogFileDir);
 			if(System.IO.File.Exists(blogFileDir))
 			{
@@ -2928,7 +2929,7 @@ namespace Transients
 				{
 					// TodaysBlogs.txt lists entry file names relative to BlogEntries. Each entry's
 					// first line is used as the heading and its second as the opening text.
-					refreshedPath = tempDir+@"BlogEntries\" + fileDir;
+					refreshedPath = tempDir+@"BlogEntries/" + fileDir;
 					
 					//get heading, content and display
 					StreamReader finStream = new StreamReader(refreshedPath, true);
@@ -3121,28 +3122,28 @@ namespace Transients
 				{
 					//if blogEntryDir exists, move them out to allow moving the entire directory
 					//change the linkPath of the blogPath to be updated without any problems
-					if(!(System.IO.Directory.Exists(testDir + @"\BlogEntries")) && System.IO.Directory.Exists(oldDir + @"\BlogEntries"))
+					if(!(System.IO.Directory.Exists(testDir + @"/BlogEntries")) && System.IO.Directory.Exists(oldDir + @"/BlogEntries"))
 					{
 						// An archive for startDate already exists when two bars were started on
 						// the same day, so the contents are merged. BlogEntries and Photos move
 						// across whole when the archive lacks them.
-						Directory.Move((oldDir + @"\BlogEntries"), (testDir + @"\BlogEntries"));
+						Directory.Move((oldDir + @"/BlogEntries"), (testDir + @"/BlogEntries"));
 					}
 					else
 					{
 						//check files that are the same, append the newer on to the older one
-						if(System.IO.Directory.Exists(testDir + @"\BlogEntries") && System.IO.Directory.Exists(oldDir + @"\BlogEntries"))
+						if(System.IO.Directory.Exists(testDir + @"/BlogEntries") && System.IO.Directory.Exists(oldDir + @"/BlogEntries"))
 						{
-							string[] oldBlogFiles = System.IO.Directory.GetFiles(oldDir + @"\BlogEntries");
+							string[] oldBlogFiles = System.IO.Directory.GetFiles(oldDir + @"/BlogEntries");
 	
 							foreach(string s in oldBlogFiles)
 							{
 								// The index files are appended to the archived ones, so entries
 								// from both bars stay listed.
-								if(s == (oldDir + @"\BlogEntries\TodaysBlogs.txt"))
+								if(s == (oldDir + @"/BlogEntries/TodaysBlogs.txt"))
 								{
 									//append to file name if present, move if not
-									myFileAppend(s, (testDir + @"\BlogEntries\TodaysBlogs.txt"));
+									myFileAppend(s, (testDir + @"/BlogEntries/TodaysBlogs.txt"));
 								}
 								else
 								{
@@ -3150,39 +3151,39 @@ namespace Transients
 									// Other files move only when the archive has no file of that
 									// name. Files left behind are deleted with CurrentInfo at the
 									// end.
-									if(!System.IO.File.Exists(testDir+@"\BlogEntries\"+tempBlogFile.Name))
+									if(!System.IO.File.Exists(testDir+@"/BlogEntries/"+tempBlogFile.Name))
 									{
-										tempBlogFile.MoveTo(testDir+@"\BlogEntries\"+tempBlogFile.Name);
+										tempBlogFile.MoveTo(testDir+@"/BlogEntries/"+tempBlogFile.Name);
 									}
 								}
 							}
 						}
 					}
 				
-					if(!(System.IO.Directory.Exists(testDir + @"\Photos")) && System.IO.Directory.Exists(oldDir + @"\Photos"))
+					if(!(System.IO.Directory.Exists(testDir + @"/Photos")) && System.IO.Directory.Exists(oldDir + @"/Photos"))
 					{
-						Directory.Move((oldDir + @"\Photos"), (testDir + @"\Photos"));
+						Directory.Move((oldDir + @"/Photos"), (testDir + @"/Photos"));
 					}
 					else
 					{
 						//check files that are the same, append the newer on to the older one
-						if(System.IO.Directory.Exists(testDir + @"\Photos") && System.IO.Directory.Exists(oldDir + @"\Photos"))
+						if(System.IO.Directory.Exists(testDir + @"/Photos") && System.IO.Directory.Exists(oldDir + @"/Photos"))
 						{
-							string[] oldPhotoFiles = System.IO.Directory.GetFiles(oldDir + @"\Photos");
+							string[] oldPhotoFiles = System.IO.Directory.GetFiles(oldDir + @"/Photos");
 	
 							foreach(string s in oldPhotoFiles)
 							{
-								if(s == (oldDir + @"\Photos\TodaysPhotos.txt"))
+								if(s == (oldDir + @"/Photos/TodaysPhotos.txt"))
 								{
 									//append to file name if present, move if not
-									myFileAppend(s, (testDir + @"\Photos\TodaysPhotos.txt"));
+									myFileAppend(s, (testDir + @"/Photos/TodaysPhotos.txt"));
 								}
 								else
 								{
 									System.IO.FileInfo tempPhotoFile = new System.IO.FileInfo(s);
-									if(!System.IO.File.Exists(testDir+@"\Photos\"+tempPhotoFile.Name))
+									if(!System.IO.File.Exists(testDir+@"/Photos/"+tempPhotoFile.Name))
 									{
-										tempPhotoFile.MoveTo(testDir+@"\Photos\"+tempPhotoFile.Name);
+										tempPhotoFile.MoveTo(testDir+@"/Photos/"+tempPhotoFile.Name);
 									}
 								}
 							}
@@ -3196,36 +3197,36 @@ namespace Transients
 					{
 						// The newer to-do list replaces the archived one rather than being
 						// appended to it.
-						if(s2 == (oldDir + @"\TodaysToDoList.txt"))
+						if(s2 == (oldDir + @"/TodaysToDoList.txt"))
 						{
 							//move the todo list
-							if(System.IO.File.Exists(testDir + @"\TodaysToDoList.txt")) System.IO.File.Delete(testDir + @"\TodaysToDoList.txt");
-							System.IO.File.Move(@""+(oldDir + @"\TodaysToDoList.txt"), testDir + @"\TodaysToDoList.txt");
+							if(System.IO.File.Exists(testDir + @"/TodaysToDoList.txt")) System.IO.File.Delete(testDir + @"/TodaysToDoList.txt");
+							System.IO.File.Move(@""+(oldDir + @"/TodaysToDoList.txt"), testDir + @"/TodaysToDoList.txt");
 						
 						}
-						else if(s2 == (oldDir + @"\TodaysActivity.txt"))
+						else if(s2 == (oldDir + @"/TodaysActivity.txt"))
 						{
-							myFileAppend(s2,testDir+@"\TodaysActivity.txt");
+							myFileAppend(s2,testDir+@"/TodaysActivity.txt");
 						}
-						else if(s2 == (oldDir + @"\TodaysComment.txt"))
+						else if(s2 == (oldDir + @"/TodaysComment.txt"))
 						{
-							myFileAppend(s2,testDir+@"\TodaysComment.txt");
+							myFileAppend(s2,testDir+@"/TodaysComment.txt");
 						}
-						else if(s2 == (oldDir + @"\TodaysItemList.txt"))
+						else if(s2 == (oldDir + @"/TodaysItemList.txt"))
 						{
-							myFileAppend(s2,testDir+@"\TodaysItemList.txt");
+							myFileAppend(s2,testDir+@"/TodaysItemList.txt");
 						}
-						else if(s2 == (oldDir + @"\TodaysLinks.txt"))
+						else if(s2 == (oldDir + @"/TodaysLinks.txt"))
 						{
-							myFileAppend(s2,testDir+@"\TodaysLinks.txt");
+							myFileAppend(s2,testDir+@"/TodaysLinks.txt");
 						}
-						else if(s2 == (oldDir + @"\TodaysLocation.txt"))
+						else if(s2 == (oldDir + @"/TodaysLocation.txt"))
 						{
-							myFileAppend(s2,testDir+@"\TodaysLocation.txt");
+							myFileAppend(s2,testDir+@"/TodaysLocation.txt");
 						}
-						else if(s2 == (oldDir + @"\TodaysMood.txt"))
+						else if(s2 == (oldDir + @"/TodaysMood.txt"))
 						{
-							myFileAppend(s2,testDir+@"\TodaysMood.txt");
+							myFileAppend(s2,testDir+@"/TodaysMood.txt");
 						}
 						else
 						{
@@ -3233,8 +3234,8 @@ namespace Transients
 							// lacks its name.
 							tempFINFO = new System.IO.FileInfo(s2);
 							//get file name, check filedir, if not present, then move it in.
-							if(!System.IO.File.Exists(testDir+@"\"+tempFINFO.Name))
-								tempFINFO.MoveTo(testDir+@"\"+tempFINFO.Name);
+							if(!System.IO.File.Exists(testDir+@"/"+tempFINFO.Name))
+								tempFINFO.MoveTo(testDir+@"/"+tempFINFO.Name);
 						}
 					}
 				}
@@ -3535,7 +3536,7 @@ namespace Transients
 		private string generateTxtEmail()
 		{
 			//store properties
-			string currInfoPath = CurrentInfoDir() + @"\";
+			string currInfoPath = CurrentInfoDir() + @"/";
 			// The English day name from DayOfWeek, e.g. "Monday", becomes the mail subject.
 			string currDay = System.DateTime.Today.DayOfWeek.ToString();
 			
@@ -3596,7 +3597,7 @@ namespace Transients
 			}
 			
 			//display links to blogs in the order that they have been posted today		
-			string blogFileDir = currInfoPath + @"BlogEntries\TodaysBlogs.txt";
+			string blogFileDir = currInfoPath + @"BlogEntries/TodaysBlogs.txt";
 			if(System.IO.File.Exists(blogFileDir))
 			{
 				string blogAddress = (string) rKey.GetValue("blogAddress");
@@ -3612,7 +3613,7 @@ namespace Transients
 				StreamReader le_reader = new StreamReader(blogFileDir, true);
 				while ((fileDir = le_reader.ReadLine()) != null)
 				{
-					refreshedPath = currInfoPath+@"BlogEntries\" + fileDir;
+					refreshedPath = currInfoPath+@"BlogEntries/" + fileDir;
 					
 					//get heading, content and display
 					StreamReader finStream = new StreamReader(refreshedPath, true);
@@ -3715,7 +3716,7 @@ namespace Transients
 			writer.Write(attachments);
 			writer.Close();
 
-			string mail2Send = "mailto:" + mailToRecp + "?subject=" + currDay + "&body=abc%0D%0A123&attachment=\"C:\\DBS.TXT\"";
+			string mail2Send = "mailto:" + mailToRecp + "?subject=" + currDay + "&body=" + attachments + "&attachment=\"C:\\DBS.TXT\"";
 			// Process.Start hands the mailto URI to the shell, which opens the default mail
 			// client.
 			System.Diagnostics.Process.Start(mail2Send);

@@ -21,7 +21,7 @@ namespace Transients
 		private System.Windows.Forms.Label lblBlogDate;
 		private System.Windows.Forms.Label lblBlogInstruct;
 		private System.Windows.Forms.RichTextBox rTxtBlog;
-		private const String blogFolder = "BlogTemp\\";
+		private const String blogFolder = "BlogTemp/";
 		private const String blogFile = "BlogEntryTemp.txt";
 		private const String blogTitleFile = "BlogTitleTemp.txt";
 		private const String regRoot = "Software\\VB and VBA Program Settings\\PritavikTransients\\User Properties";
@@ -261,10 +261,10 @@ namespace Transients
 				String month = System.DateTime.Today.Month.ToString();
 				String day = System.DateTime.Today.Day.ToString();
 
-				String calendarpath = mfilepath+"CurrentInfo\\";
+				String calendarpath = mfilepath+"CurrentInfo/";
 				if(!Directory.Exists(calendarpath))
 					Directory.CreateDirectory(calendarpath);
-				String dayfilepath = calendarpath+"BlogEntries\\";
+				String dayfilepath = calendarpath+"BlogEntries/";
 				if(!Directory.Exists(dayfilepath))
 					Directory.CreateDirectory(dayfilepath);
 				String datafilepath = dayfilepath+"TodaysBlogs.txt";
@@ -397,8 +397,11 @@ namespace Transients
 					// caller archives the entry as posted.
 					if(blogType.Equals("Blogger (default)"))
 					{
-						//Blogger Atom server
-						Uri blogger = new Uri("https://www.blogger.com/atom/");
+						//Blogger Atom server, or the one that TRANSIENTS_ATOM_ENDPOINT names
+						String endpoint = Environment.GetEnvironmentVariable("TRANSIENTS_ATOM_ENDPOINT");
+						if(endpoint == null || endpoint.Equals(""))
+							endpoint = "https://www.blogger.com/atom/";
+						Uri blogger = new Uri(endpoint);
 						Atom myAtomObj=null;
 						generatorType gen = new generatorType();
 						gen.url = "http://atom-sample.example/";
