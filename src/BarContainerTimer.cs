@@ -85,7 +85,6 @@ namespace Transients
 					poster.Dispose();
 				}
 			}
-			key.Close();
 		}
 	}
 }

@@ -41,9 +41,8 @@ namespace AxSHDocVw
 		public void Navigate(string url)
 		{
 			string path = url;
-			Uri address;
-			if(Uri.TryCreate(url, UriKind.Absolute, out address) && address.IsFile)
-				path = address.LocalPath;
+			if(url.StartsWith("file:"))
+				path = new Uri(url).LocalPath;
 			Text = File.ReadAllText(path);
 		}
 	}
