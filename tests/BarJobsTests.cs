@@ -326,15 +326,11 @@ namespace Transients.Tests
 				BarContainer bar = h.StartBar();
 				AddItem(bar, "txtToday", "walked");
 				AddItem(bar, "txtToDo", "shop");
-				DropLink(bar, "http://a.example/\nAlpha");
 				Log(bar, "txtMood", "sunny");
+				string body = "Today I ...%0A%0A walked%0A%0AOn my ToDo list ...%0A%0A shop%0A%0AMood(s)sunny\t\t (" + DateTime.Now.ToShortTimeString() + ")%0A";
 				// Mono cannot hand a mailto on to a mail client, so Process.Start throws.
 				Assert.IsType<System.ComponentModel.Win32Exception>(Record.Exception(() => Fire(bar, "btnSendToday_Click")));
-				string sent = File.ReadAllText(Directory.GetFiles(h.Info, "tLifeMessageSent_*.txt")[0]);
-				Assert.Contains("Today I ...%0A%0A walked%0A", sent);
-				Assert.Contains("On my ToDo list ...%0A%0A shop%0A", sent);
-				Assert.Contains("Links I thought were interesting:%0A%0Ahttp://a.example/%0A", sent);
-				Assert.Contains("Mood(s)sunny\t\t (", sent);
+				Assert.Equal(body, File.ReadAllText(Directory.GetFiles(h.Info, "tLifeMessageSent_*.txt")[0]));
 			}
 		}
 

@@ -189,6 +189,39 @@ namespace Transients.Tests
 			return path;
 		}
 
+		public static int FreePort()
+		{
+			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+
+		/// <summary>
+		/// Starts the Atom server stand-in (user "ann", password "right", blogs "Other" and
+		/// "Life"), points the program at it and saves blog settings for "Life" with the given
+		/// password in pass.data. Entries land under BlogServer/.
+		/// </summary>
+		public Atomizer.AtomServer StartBlog(string password, params string[] settings)
+		{
+			Atomizer.AtomServer server = new Atomizer.AtomServer(FreePort(), "ann", "right", Path.Combine(Work, "BlogServer"), new string[] { "Other", "Life" });
+			server.Start();
+			Environment.SetEnvironmentVariable("TRANSIENTS_ATOM_ENDPOINT", server.Endpoint);
+			Set("blogType=Blogger (default)", "blogUsername=ann", "blogName=Life");
+			Set(settings);
+			Directory.CreateDirectory(Data);
+			using(BinaryWriter pass = new BinaryWriter(File.Create(Data + "pass.data")))
+				pass.Write(password);
+			return server;
+		}
+
+		public string[] Posted(string blog)
+		{
+			string folder = Path.Combine(Work, "BlogServer", blog);
+			return Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+		}
+
 		public static T Open<T>() where T : Form
 		{
 			foreach(Form f in Application.OpenForms)
