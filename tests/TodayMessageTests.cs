@@ -26,7 +26,11 @@ namespace Transients.Tests
 		public static Viewer Send(BarContainer bar, string to)
 		{
 			Fire(bar, "btnSendToday_Click");
-			Viewer viewer = Open<Viewer>();
+			return Send(Open<Viewer>(), to);
+		}
+
+		public static Viewer Send(Viewer viewer, string to)
+		{
 			Field<TextBox>(viewer, "txtTo").Text = to;
 			Click(viewer, "btnSend");
 			return viewer;
@@ -44,8 +48,7 @@ namespace Transients.Tests
 				Viewer viewer = Open<Viewer>();
 				string shown = Field<AxSHDocVw.AxWebBrowser>(viewer, "axViewBrowser").Text;
 				Assert.Contains(">Alpha</a>", shown);
-				Field<TextBox>(viewer, "txtTo").Text = "bob@friends.test";
-				Click(viewer, "btnSend");
+				Send(viewer, "bob@friends.test");
 
 				Assert.Empty(h.Messages);
 				Assert.True(viewer.IsDisposed);
@@ -76,8 +79,7 @@ namespace Transients.Tests
 
 				// No server on the port.
 				smtp.Stop();
-				Field<TextBox>(viewer, "txtTo").Text = "bob@friends.test";
-				Click(viewer, "btnSend");
+				Send(viewer, "bob@friends.test");
 				Assert.Equal(2, h.Messages.Count);
 				Assert.False(viewer.IsDisposed);
 			}
