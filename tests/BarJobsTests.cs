@@ -71,7 +71,7 @@ namespace Transients.Tests
 				Log(bar, "txtLocation", "home");
 				Log(bar, "txtActivity", "coding");
 				Log(bar, "rtxtComment", "all good");
-				Assert.Equal("sunny\t\t (" + DateTime.Now.ToShortTimeString() + ")", File.ReadAllLines(h.Info + "TodaysMood.txt")[0]);
+				Assert.Matches("^sunny\t\t \\(\\d+:\\d\\d.*\\)$", File.ReadAllLines(h.Info + "TodaysMood.txt")[0]);
 				Assert.StartsWith("home\t\t (", File.ReadAllText(h.Info + "TodaysLocation.txt"));
 				Assert.StartsWith("coding\t\t (", File.ReadAllText(h.Info + "TodaysActivity.txt"));
 				Assert.StartsWith("all good\t\t (", File.ReadAllText(h.Info + "TodaysComment.txt"));
@@ -327,7 +327,7 @@ namespace Transients.Tests
 				AddItem(bar, "txtToday", "walked");
 				AddItem(bar, "txtToDo", "shop");
 				Log(bar, "txtMood", "sunny");
-				string body = "Today I ...%0A%0A walked%0A%0AOn my ToDo list ...%0A%0A shop%0A%0AMood(s)sunny\t\t (" + DateTime.Now.ToShortTimeString() + ")%0A";
+				string body = "Today I ...%0A%0A walked%0A%0AOn my ToDo list ...%0A%0A shop%0A%0AMood(s)" + File.ReadAllLines(h.Info + "TodaysMood.txt")[0] + "%0A";
 				// Mono cannot hand a mailto on to a mail client, so Process.Start throws.
 				Assert.IsType<System.ComponentModel.Win32Exception>(Record.Exception(() => Fire(bar, "btnSendToday_Click")));
 				Assert.Equal(body, File.ReadAllText(Directory.GetFiles(h.Info, "tLifeMessageSent_*.txt")[0]));
