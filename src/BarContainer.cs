@@ -2892,9 +2892,8 @@ namespace Transients
 				while ((photoFromFile = le_reader.ReadLine()) != null)
 				{
 					// Each listed photo is reloaded by its file name from this day's Photos folder
-					// into the shared phtml, scaled to fit 240 x 180
-					// (2048 x 1024 becomes 240 x 120) and saved under Photos/ForHTML with its own
-					// file name.
+					// into the shared phtml, scaled to fit 240 x 180 (2048 x 1024 becomes 240 x 120)
+					// and saved under Photos/ForHTML with its own file name.
 					phtml.Load(tempDir + @"Photos/" + Path.GetFileName(photoFromFile));
 					
 					//resize and store the photo for HTML display
