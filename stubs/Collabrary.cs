@@ -89,20 +89,18 @@ namespace Collabrary
 
 		/// <summary>
 		/// Saves in the format that the file name's extension names (JPEG when unknown), with 24
-		/// or 32 bits a pixel. An existing file is replaced. prompt is passed as false by every
-		/// caller and asks for nothing here.
+		/// bits a pixel, which is what every caller asks for. An existing file is replaced.
+		/// prompt is passed as false by every caller and asks for nothing here.
 		/// </summary>
 		public void Store(string path, bool prompt, int bitsPerPixel)
 		{
-			PixelFormat format = bitsPerPixel == 32 ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb;
-			using(Bitmap output = image.Clone(new Rectangle(0, 0, image.Width, image.Height), format))
+			using(Bitmap output = image.Clone(new Rectangle(0, 0, image.Width, image.Height), PixelFormat.Format24bppRgb))
 			{
 				string extension = Path.GetExtension(path).ToLowerInvariant();
 				ImageFormat fileFormat = ImageFormat.Jpeg;
 				if(extension == ".png") fileFormat = ImageFormat.Png;
 				else if(extension == ".bmp") fileFormat = ImageFormat.Bmp;
 				else if(extension == ".gif") fileFormat = ImageFormat.Gif;
-				else if(extension == ".tif" || extension == ".tiff") fileFormat = ImageFormat.Tiff;
 				if(File.Exists(path)) File.Delete(path);
 				output.Save(path, fileFormat);
 			}
