@@ -4,6 +4,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Diagnostics;
 using MessengerAPI;
 
@@ -1731,7 +1733,7 @@ namespace Transients
 			}
 			else
 			{
-				url = temp.Substring(0, bound);						//get url	
+				url = temp.Substring(0, bound).TrimEnd('\r');			//get url, without the CR of a CRLF
 				title = temp.Substring(bound+1);						//get page title
 				if(title.Equals(""))
 					title = url;
@@ -1823,8 +1825,10 @@ namespace Transients
 			//scale the copied image
 			ScalePhoto(new Size (PhotoBox.Width, PhotoBox.Height), temp);
 			
-			//display the image
+			//display the image, then free the one it replaces
+			Image shown = PhotoBox.Image;
 			PhotoBox.Image = Image.FromHbitmap(temp.Hbitmap);
+			if(shown != null) shown.Dispose();
 		}
 
 		/// <summary>
@@ -2807,9 +2811,6 @@ namespace Transients
 
 			//delete the file name if it exists and write again.
 			if(System.IO.File.Exists(saveDir)) System.IO.File.Delete(saveDir);
-	
-			//write the title and create streamwriter
-			StreamWriter writer = new StreamWriter(saveDir, true);
 
 			string toBeWritten;
 			toBeWritten = "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=ISO-8859-1\" />";
@@ -3019,6 +3020,8 @@ namespace Transients
 
 			toBeWritten = toBeWritten + "</div></div></body></html>";
 	
+			//create the streamwriter once the page is built, so a failure above leaves no file open
+			StreamWriter writer = new StreamWriter(saveDir, true);
 			writer.Write(toBeWritten);
 			writer.Close();
 
@@ -3030,9 +3033,10 @@ namespace Transients
 		private void CheckForBlogPassChange()
 		{
 			// Moves the blog password from the registry into pass.data in the main folder. When
-			// the file is missing, it is created holding the registry value as a length-prefixed
-			// string written by BinaryWriter. In both branches the registry value ends up blank,
-			// and once pass.data exists this method never rewrites it.
+			// the file is missing, it is created holding the registry value, encrypted for the
+			// current user (ProtectedData), as a length-prefixed Base64 string written by
+			// BinaryWriter. In both branches the registry value ends up blank, and once pass.data
+			// exists this method never rewrites it.
 			String openloc = fileDirNameMain + "pass.data";
 			String blogPassword = (String) rKey.GetValue("blogPassword");
 			//check if the file exists
@@ -3043,7 +3047,7 @@ namespace Transients
 				BinaryWriter writer = new BinaryWriter(outStream);
 			
 				//write a out to openfile location
-				writer.Write(blogPassword);
+				writer.Write(Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(blogPassword), null, DataProtectionScope.CurrentUser)));
 
 				//flush and clear buffer, close it
 				writer.Close();

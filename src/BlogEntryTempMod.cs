@@ -3,6 +3,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using Atomizer;
 using Microsoft.Win32;
 
@@ -270,10 +272,9 @@ namespace Transients
 				String datafilepath = dayfilepath+"TodaysBlogs.txt";
 				String sec = System.DateTime.Now.Second.ToString();
 				String mili = System.DateTime.Now.Millisecond.ToString();
-				// Seconds and milliseconds are joined without padding, so second 7 and millisecond
-				// 45 give "BlogEntry_745.txt". Second 1 with millisecond 12 and second 11 with
-				// millisecond 2 both give "BlogEntry_112.txt".
-				String newfilename = "BlogEntry_"+sec+mili+".txt";
+				// The date, hour and minute, second and millisecond name the entry, so 2026-12-14 at
+				// 9:05:07.045 gives "BlogEntry_2026-12-14_0905_7_45.txt".
+				String newfilename = "BlogEntry_"+year+"-"+month+"-"+day+"_"+System.DateTime.Now.ToString("HHmm")+"_"+sec+"_"+mili+".txt";
 
 				// File.Move throws if the target name already exists. After the move no entry
 				// draft is left in the temp folder.
@@ -382,10 +383,11 @@ namespace Transients
 					FileStream File1 = new FileStream(file, System.IO.FileMode.Open, FileAccess.Read);
 					BinaryReader Reader = new BinaryReader(File1);
 					// Every length-prefixed string in the file is read, and only the last one is
-					// kept as the password. A missing or empty file leaves the password empty.
+					// kept as the password: each holds it encrypted for the current user
+					// (ProtectedData), in Base64. A missing or empty file leaves the password empty.
 					while(!Reader.PeekChar().Equals(-1))
 					{
-						password = Reader.ReadString();
+						password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Reader.ReadString()), null, DataProtectionScope.CurrentUser));
 					}
 					Reader.Close();
 					File1.Close();
@@ -393,8 +395,9 @@ namespace Transients
 
 				try
 				{
-					// Any other blog type skips the server entirely and still returns true, so the
-					// caller archives the entry as posted.
+					// Any other blog type skips the server entirely, so nothing is posted and, after
+					// a warning, false is returned: the caller keeps the entry.
+					bool posted = false;
 					if(blogType.Equals("Blogger (default)"))
 					{
 						//Blogger Atom server, or the one that TRANSIENTS_ATOM_ENDPOINT names
@@ -417,15 +420,18 @@ namespace Transients
 						{
 							Console.WriteLine("Service: " + i.ToString() + " Type: " + i.srvType);
 							// The entry goes to every service whose name matches the stored blog
-							// name and whose type is a blog. If none match, nothing is sent, yet
-							// true is still returned.
+							// name and whose type is a blog. If none match, nothing is sent and
+							// false is returned.
 							if(i.name.Equals(blogname) && (i.srvType).Equals(serviceType.blog))
 							{
 								entryType testResults = myAtomObj.PostBlogEntry(i.postURL, txtTitle.Text, rTxtBlog.Text, "Category");
+								posted = true;
 							}
 						}
 					}
-					return true;
+					if(!posted)
+						MessageBox.Show("The entry was not posted: no blog named \""+blogname+"\" was found for the blog type \""+blogType+"\".\n Please check the blog settings in Properties.", "Problem", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return posted;
 				}
 				catch(Exception ex)
 				{

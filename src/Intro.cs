@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Transients
 {
@@ -691,7 +693,7 @@ namespace Transients
 		}
 		private void txtName_Leave(object sender, System.EventArgs e)
 		{
-			if (txtName.Text != "") name = txtName.Text;
+			if (txtName.Text != "" && txtName.Text != "click to enter name") name = txtName.Text;
 			else {
 				txtName.ForeColor = Color.Gray;
 				txtName.Text = "click to enter name";
@@ -715,10 +717,10 @@ namespace Transients
 		}
 		private void txtEmail_Leave(object sender, System.EventArgs e)
 		{
-			if (txtEmail.Text != "") email = txtEmail.Text;
+			if (txtEmail.Text != "" && txtEmail.Text != "click to enter e-mail address") email = txtEmail.Text;
 			else{
 				txtEmail.ForeColor = Color.Gray;
-				txtEmail.Text = "click to enter email address";
+				txtEmail.Text = "click to enter e-mail address";
 			}
 
 		}
@@ -740,7 +742,7 @@ namespace Transients
 		}
 		private void txtSMTP_Leave(object sender, System.EventArgs e)
 		{
-			if (txtSMTP.Text != "") smtp = txtSMTP.Text;
+			if (txtSMTP.Text != "" && txtSMTP.Text != "click to enter the name of your outgoing mail server") smtp = txtSMTP.Text;
 			else{
 				txtSMTP.ForeColor = Color.Gray;
 				txtSMTP.Text = "click to enter the name of your outgoing mail server";
@@ -790,7 +792,7 @@ namespace Transients
 		}
 		private void txtBlogName_Leave(object sender, System.EventArgs e)
 		{
-			if (txtBlogName.Text != "") blogName = txtBlogName.Text;
+			if (txtBlogName.Text != "" && txtBlogName.Text != "click to enter the name of your blog") blogName = txtBlogName.Text;
 			else{
 				txtBlogName.ForeColor = Color.Gray;
 				txtBlogName.Text = "click to enter the name of your blog";
@@ -813,7 +815,7 @@ namespace Transients
 		}
 		private void txtBlogAdd_Leave(object sender, System.EventArgs e)
 		{
-			if (txtBlogAdd.Text != "") blogAddr = txtBlogAdd.Text;
+			if (txtBlogAdd.Text != "" && txtBlogAdd.Text != "click to enter the web (http://) address of your blog") blogAddr = txtBlogAdd.Text;
 			else{
 				txtBlogAdd.ForeColor = Color.Gray;
 				txtBlogAdd.Text = "click to enter the web (http://) address of your blog";
@@ -836,7 +838,7 @@ namespace Transients
 		}
 		private void txtUsername_Leave(object sender, System.EventArgs e)
 		{
-			if (txtUsername.Text != "") username = txtUsername.Text;
+			if (txtUsername.Text != "" && txtUsername.Text != "click to enter username") username = txtUsername.Text;
 			else
 			{
 				txtUsername.ForeColor = Color.Gray;
@@ -860,7 +862,7 @@ namespace Transients
 		}
 		private void txtPasswrd_Leave(object sender, System.EventArgs e)
 		{
-			if (txtPasswrd.Text != "") passwrd = txtPasswrd.Text;
+			if (txtPasswrd.Text != "" && txtPasswrd.Text != "password") passwrd = txtPasswrd.Text;
 			else
 			{
 				txtPasswrd.ForeColor = Color.Gray;
@@ -897,7 +899,7 @@ namespace Transients
 				{
 					FileStream toPassFile = new FileStream(fileNameRoot, FileMode.Create, FileAccess.Write);
 					BinaryWriter sb = new BinaryWriter(toPassFile);
-					sb.Write(passwrd);
+					sb.Write(Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(passwrd), null, DataProtectionScope.CurrentUser)));
 					sb.Close();
 					toPassFile.Close();
 				}
@@ -905,7 +907,7 @@ namespace Transients
 				{
 					FileStream toPassFile = new FileStream(fileNameRoot, FileMode.CreateNew, FileAccess.Write);
 					BinaryWriter sb = new BinaryWriter(toPassFile);
-					sb.Write(passwrd);
+					sb.Write(Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(passwrd), null, DataProtectionScope.CurrentUser)));
 					sb.Close();
 					toPassFile.Close();
 				}
@@ -1069,7 +1071,7 @@ namespace Transients
 				BinaryReader fromB = new BinaryReader(fromFile);
 				while (! fromB.PeekChar().Equals(-1))
 				{
-					toRet = fromB.ReadString();
+					toRet = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(fromB.ReadString()), null, DataProtectionScope.CurrentUser));
 				}
 				fromB.Close();
 				fromFile.Close();

@@ -39,13 +39,15 @@ namespace Transients.Tests
 		[Fact]
 		public void PropertiesShowWhatWasSavedAndOkSavesChangesAndPassword()
 		{
-			using(Harness h = new Harness("accessed=true", "name=Ann", "smtp=mail.test"))
+			// A password left in the registry by an older start moves into pass.data as the bar loads.
+			using(Harness h = new Harness("accessed=true", "name=Ann", "smtp=mail.test", "blogPassword=old"))
 			{
 				BarContainer bar = h.StartBar();
-				string shown = null;
+				string shown = null, password = null;
 				h.On<Intro>(f =>
 				{
 					shown = Field<TextBox>(f, "txtName").Text;
+					password = Field<TextBox>(f, "txtPasswrd").Text;
 					Field<TextBox>(f, "txtName").Text = "Bea";
 					Fire(f, "txtName_Leave");
 					Field<TextBox>(f, "txtPasswrd").Text = "s3cret";
@@ -54,10 +56,15 @@ namespace Transients.Tests
 				});
 				Fire(bar, "menuProfile_Click");
 				Assert.Equal("Ann", shown);
+				Assert.Equal("old", password);
 				Assert.Equal("Bea", Get("name"));
 				Assert.Equal("mail.test", Get("smtp"));
-				using(BinaryReader pass = new BinaryReader(File.OpenRead(h.Data + "pass.data")))
-					Assert.Equal("s3cret", pass.ReadString());
+				Assert.Equal("", Get("blogPassword"));
+				// The password is kept encrypted, and reads back in Properties.
+				Assert.DoesNotContain("s3cret", File.ReadAllText(h.Data + "pass.data"));
+				h.On<Intro>(f => { password = Field<TextBox>(f, "txtPasswrd").Text; Click(f, "btnCancel"); });
+				Fire(bar, "menuProfile_Click");
+				Assert.Equal("s3cret", password);
 			}
 		}
 
@@ -173,7 +180,7 @@ namespace Transients.Tests
 				BarContainer bar = h.StartBar();
 				ListBox links = Field<ListBox>(bar, "lstLink");
 				DropLink(bar, "http://a.example/\nAlpha");
-				DropLink(bar, "http://b.example/\nBeta");
+				DropLink(bar, "http://b.example/\r\nBeta");
 				DropLink(bar, "http://c.example/");
 				Assert.Equal(new object[] { "http://c.example/", "Beta", "Alpha" }, Titles(links));
 
@@ -185,6 +192,7 @@ namespace Transients.Tests
 				Fire(bar, "menuLinkRemove_Click");
 				Assert.Equal(new object[] { "http://c.example/", "Beta" }, Titles(links));
 				bar.Close();
+				Assert.DoesNotContain("\r", File.ReadAllText(h.Info + "TodaysLinks.txt"));
 
 				ListBox again = Field<ListBox>(h.StartBar(), "lstLink");
 				Assert.Equal(new object[] { "http://c.example/", "Beta" }, Titles(again));

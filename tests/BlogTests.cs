@@ -61,6 +61,16 @@ namespace Transients.Tests
 				Field<TextBox>(entry, "txtTitle").Text = "";
 				Click(entry, "btnBlogPost");
 				Assert.Equal("Entry title or body cannot be empty. Please correct and try again.", h.Messages[1]);
+
+				// Signed in, but no blog of that name, or a blog type that has no server.
+				Field<TextBox>(entry, "txtTitle").Text = "Draft";
+				h.SavePassword("right");
+				Set("blogName=Nope");
+				Click(entry, "btnBlogPost");
+				Assert.StartsWith("The entry was not posted: no blog named \"Nope\"", h.Messages[2]);
+				Set("blogName=Life", "blogType=TypePad (not yet implemented)");
+				Click(entry, "btnBlogPost");
+				Assert.StartsWith("The entry was not posted:", h.Messages[3]);
 				server.Stop();
 
 				Assert.Empty(h.Posted("Life"));

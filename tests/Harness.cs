@@ -210,10 +210,17 @@ namespace Transients.Tests
 			Environment.SetEnvironmentVariable("TRANSIENTS_ATOM_ENDPOINT", server.Endpoint);
 			Set("blogType=Blogger (default)", "blogUsername=ann", "blogName=Life");
 			Set(settings);
-			Directory.CreateDirectory(Data);
-			using(BinaryWriter pass = new BinaryWriter(File.Create(Data + "pass.data")))
-				pass.Write(password);
+			SavePassword(password);
 			return server;
+		}
+
+		/// <summary>Saves the blog password in pass.data as Properties does: encrypted, in Base64.</summary>
+		public void SavePassword(string password)
+		{
+			Directory.CreateDirectory(Data);
+			byte[] secret = System.Security.Cryptography.ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(password), null, System.Security.Cryptography.DataProtectionScope.CurrentUser);
+			using(BinaryWriter pass = new BinaryWriter(File.Create(Data + "pass.data")))
+				pass.Write(Convert.ToBase64String(secret));
 		}
 
 		public string[] Posted(string blog)
