@@ -149,7 +149,7 @@ namespace Transients
 			this.rKey = this.rKey.CreateSubKey(regRoot);
 
 			// set focus so that label is not focus
-			base.ActiveControl = this.lblMood;
+			this.ActiveControl = this.lblMood;
 	  
 			// create the main directory
 			CreateMainDirectory();
@@ -1189,7 +1189,7 @@ namespace Transients
 		private void BarContainer_Load(object sender, System.EventArgs e)
 		{
 			//for every run, set the location in the left hand corner
-			base.SetDesktopLocation(5, 5);
+			this.SetDesktopLocation(5, 5);
 
 			//shortcut method of testing if the program is run for the very fist time..
 			string tempString = (string)rKey.GetValue("accessed");//returns null if accesed is not stored
@@ -1201,7 +1201,7 @@ namespace Transients
 				//if the intro form is cancelled, quit the whole program
 				if(DialogResult.OK != updateProperties())
 				{
-					base.BeginInvoke(new MethodInvoker(Application.Exit));
+					this.BeginInvoke(new MethodInvoker(Application.Exit));
 				}
 			}
 
@@ -1251,16 +1251,16 @@ namespace Transients
 			if(((String)rKey.GetValue("onTop")).Equals("true"))
 			{
 				menuOnTop.Checked = true;
-				base.TopMost = true;
+				this.TopMost = true;
 			}
 			else
 			{
 				menuOnTop.Checked = false;
-				base.TopMost = false;
+				this.TopMost = false;
 			}
 
 			//display it
-			base.Show();
+			this.Show();
 		}
 
 		//properties form, user needs to enter name, and email addresses
@@ -1331,7 +1331,7 @@ namespace Transients
 		private void txtMood_Enter(object sender, System.EventArgs e)
 		{
 			Debug.WriteLine("txtMood has focus");
-			Debug.WriteLine("active control is " + base.ActiveControl);
+			Debug.WriteLine("active control is " + this.ActiveControl);
 			
 			//select all text in the textbox
 			this.txtMood.SelectAll();
@@ -1355,8 +1355,8 @@ namespace Transients
 				Debug.WriteLine(e.KeyValue.ToString());
 				// Moving the active control off the box fires its Leave handler, which stores the
 				// value. Enter thus commits the field and steps on to the next one.
-				base.ActiveControl = this.lblLocation;
-				Debug.WriteLine(base.ActiveControl);
+				this.ActiveControl = this.lblLocation;
+				Debug.WriteLine(this.ActiveControl);
 			}
 		}
 	
@@ -1434,7 +1434,7 @@ namespace Transients
 		private void txtLocation_Enter(object sender, System.EventArgs e)
 		{
 			Debug.WriteLine("txtLocation has focus");
-			Debug.WriteLine("active control is " + base.ActiveControl);
+			Debug.WriteLine("active control is " + this.ActiveControl);
 			
 			//select all text in the textbox
 			this.txtLocation.SelectAll();
@@ -1456,8 +1456,8 @@ namespace Transients
 			if(e.KeyCode == Keys.Enter)
 			{
 				Debug.WriteLine(e.KeyValue.ToString());
-				base.ActiveControl = this.lblActivity;
-				Debug.WriteLine(base.ActiveControl);
+				this.ActiveControl = this.lblActivity;
+				Debug.WriteLine(this.ActiveControl);
 			}
 		}
 	
@@ -1522,7 +1522,7 @@ namespace Transients
 		private void txtActivity_Enter(object sender, System.EventArgs e)
 		{
 			Debug.WriteLine("txtActivity has focus");
-			Debug.WriteLine("active control is " + base.ActiveControl);
+			Debug.WriteLine("active control is " + this.ActiveControl);
 			
 			//select all text in the textbox
 			this.txtActivity.SelectAll();
@@ -1544,8 +1544,8 @@ namespace Transients
 			if(e.KeyCode == Keys.Enter)
 			{
 				Debug.WriteLine(e.KeyValue.ToString());
-				base.ActiveControl = this.lblComment;
-				Debug.WriteLine(base.ActiveControl);
+				this.ActiveControl = this.lblComment;
+				Debug.WriteLine(this.ActiveControl);
 			}
 		}
 	
@@ -1610,7 +1610,7 @@ namespace Transients
 		private void rtxtComment_Enter(object sender, System.EventArgs e)
 		{
 			Debug.WriteLine("rtxtComment has focus");
-			Debug.WriteLine("active control is " + base.ActiveControl);
+			Debug.WriteLine("active control is " + this.ActiveControl);
 			
 			//select all text in the textbox
 			this.rtxtComment.SelectAll();
@@ -1632,8 +1632,8 @@ namespace Transients
 			if(e.KeyCode == Keys.Enter)
 			{
 				Debug.WriteLine(e.KeyValue.ToString());
-				base.ActiveControl = this.lblLinks;
-				Debug.WriteLine(base.ActiveControl);
+				this.ActiveControl = this.lblLinks;
+				Debug.WriteLine(this.ActiveControl);
 			}
 		}
 	
@@ -2155,7 +2155,7 @@ namespace Transients
 
 				//reset to default
 				this.txtToday.BorderStyle = System.Windows.Forms.BorderStyle.None;
-				base.ActiveControl = this.lblToday;
+				this.ActiveControl = this.lblToday;
 				this.txtToday.ForeColor = Color.Gray;
 				txtToday.Text = "  Add new item";
 			}
@@ -2209,7 +2209,7 @@ namespace Transients
 
 				//reset to default
 				this.txtToDo.BorderStyle = System.Windows.Forms.BorderStyle.None;
-				base.ActiveControl = this.lblToDo;
+				this.ActiveControl = this.lblToDo;
 				this.txtToDo.ForeColor = Color.Gray;
 				txtToDo.Text = "  Add new item";
 			}
@@ -3280,13 +3280,13 @@ namespace Transients
 			// shows it again.
 			if(FormWindowState.Minimized == this.WindowState)
 			{
-				base.Hide();
+				this.Hide();
 			}
 		}
 
 		private void notifyIcon1_DoubleClick(object sender, System.EventArgs e)
 		{
-			base.Show();
+			this.Show();
 			this.WindowState = FormWindowState.Normal;
 		}
 
@@ -3295,13 +3295,13 @@ namespace Transients
 			if(menuOnTop.Checked)
 			{
 				menuOnTop.Checked = false;
-				base.TopMost = false;
+				this.TopMost = false;
 				rKey.SetValue("onTop","false");
 			}
 			else
 			{
 				menuOnTop.Checked = true;
-				base.TopMost = true;
+				this.TopMost = true;
 				rKey.SetValue("onTop","true");
 			}
 		}
