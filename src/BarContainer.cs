@@ -1144,9 +1144,6 @@ namespace Transients
 				rKey.SetValue("MinimumDate",DateTime.Today.Ticks);
 			}
 		
-			DateTime firstDayofMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-			long lastTick = firstDayofMonth.Ticks;
-		
 			// Each call bolds today and appends one more tick count to date.data. A day on which
 			// the bar was cleared and restarted therefore appears more than once in the file.
 			AddDateToCalendar(DateTime.Today.Ticks);
@@ -1180,9 +1177,7 @@ namespace Transients
 			string mth = dateToConvert.Month.ToString();
 			string day = dateToConvert.Day.ToString();
 
-			string tempText;
-			tempText = yr + "-" + mth + "-" + day;
-			return tempText;
+			return yr + "-" + mth + "-" + day;
 		}
 
 		//main form loading
@@ -1697,7 +1692,7 @@ namespace Transients
 		{
 			if(e.Data.GetDataPresent(DataFormats.UnicodeText) &&
 				(e.AllowedEffect & DragDropEffects.Copy)!=0 &&
-				(e.Data.GetData(DataFormats.UnicodeText).ToString()).StartsWith("http://"))
+				e.Data.GetData(DataFormats.UnicodeText).ToString().StartsWith("http://"))
 			{
 				e.Effect = DragDropEffects.Copy;
 			}
@@ -1841,7 +1836,7 @@ namespace Transients
 			// A box of 10 pixels or less in either direction leaves the photo as it is.
 			if(size.Width > 10 && size.Height > 10)
 			{
-				float ratio = ((float)p.Height / (float)p.Width);
+				float ratio = ((float)p.Height / p.Width);
 				int newHeight = (int)(size.Width * ratio);
 
 				if(newHeight < size.Height)
@@ -1938,7 +1933,7 @@ namespace Transients
 			{ 
 				//there's somehting else they are ste dragging...
 				//handle it..
-				System.Console.WriteLine("Ouch!" + exc.StackTrace.ToString()); 
+				System.Console.WriteLine("Ouch!" + exc.StackTrace); 
 			} 
 		}
 
@@ -1992,7 +1987,7 @@ namespace Transients
 			}
 						
 			//create the directory for the HTML photos
-			String dir = fileLocation + @"Photos/ForHTML";;
+			String dir = fileLocation + @"Photos/ForHTML";
 			// fileLocation must end with a slash, since "Photos/ForHTML" is appended directly.
 			if(!Directory.Exists(dir)) Directory.CreateDirectory(dir);
 
@@ -2026,17 +2021,14 @@ namespace Transients
 			{
 				string sorry = "No entries were made on this date.\n Dates with entries are bolded.";
 				string caption = "Sorry";
-				DialogResult result;
 
 				// Displays the MessageBox.
-				result = MessageBox.Show(this, sorry, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(this, sorry, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			else
 			{
 				//generate HTML to disp
-				String htmlDir = tempPath+@"tLife"+startDate+@".html";
-		
-				htmlDir = this.GenerateHTML(startDate, longDate, false);
+				String htmlDir = this.GenerateHTML(startDate, longDate, false);
 
 				calViewForm = new CalendarViewer(htmlDir, longDate, (String)rKey.GetValue("name"));
 				calViewForm.Show();
@@ -2072,9 +2064,8 @@ namespace Transients
 			historyCalendar.MaxDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, daysTillEndOfMonth);
 
 			
-			String openloc = null;
 			//open file for reading
-			openloc = fileDirNameMain + "date.data";
+			String openloc = fileDirNameMain + "date.data";
 			if(File.Exists(openloc))
 			{
 				Debug.WriteLine("File Exists");
@@ -3204,7 +3195,7 @@ namespace Transients
 						{
 							//move the todo list
 							if(System.IO.File.Exists(testDir + @"/TodaysToDoList.txt")) System.IO.File.Delete(testDir + @"/TodaysToDoList.txt");
-							System.IO.File.Move(@""+(oldDir + @"/TodaysToDoList.txt"), testDir + @"/TodaysToDoList.txt");
+							System.IO.File.Move((oldDir + @"/TodaysToDoList.txt"), testDir + @"/TodaysToDoList.txt");
 						
 						}
 						else if(s2 == (oldDir + @"/TodaysActivity.txt"))
@@ -3335,8 +3326,7 @@ namespace Transients
 
 		private void menuLinkUp_Click(object sender, System.EventArgs e)
 		{
-			int index;
-			index = mouseY/lstLink.ItemHeight;
+			int index = mouseY/lstLink.ItemHeight;
 			if(index >= lstLink.Items.Count)
 			{
 				return;
@@ -3344,22 +3334,21 @@ namespace Transients
 			else
 			{
 				int selectItemIndex = lstLink.SelectedIndex;
-				WebLabel tempStr = new WebLabel();
-				tempStr.Text = ((WebLabel)lstLink.Items[selectItemIndex]).Text;
-				tempStr.Url = ((WebLabel)lstLink.Items[selectItemIndex]).Url;
+				WebLabel tempLink = new WebLabel();
+				tempLink.Text = ((WebLabel)lstLink.Items[selectItemIndex]).Text;
+				tempLink.Url = ((WebLabel)lstLink.Items[selectItemIndex]).Url;
 
 				if(selectItemIndex > 0)
 				{
 					lstLink.Items.RemoveAt(selectItemIndex);
-					lstLink.Items.Insert((selectItemIndex-1),tempStr);
+					lstLink.Items.Insert((selectItemIndex-1),tempLink);
 				}
 			}
 		}
 
 		private void menuLinkDown_Click(object sender, System.EventArgs e)
 		{
-			int index;
-			index = mouseY/lstLink.ItemHeight;
+			int index = mouseY/lstLink.ItemHeight;
 			if(index >= lstLink.Items.Count)
 			{
 				return;
@@ -3367,22 +3356,21 @@ namespace Transients
 			else
 			{
 				int selectItemIndex = lstLink.SelectedIndex;
-				WebLabel tempStr = new WebLabel();
-				tempStr.Text = ((WebLabel)lstLink.Items[selectItemIndex]).Text;
-				tempStr.Url = ((WebLabel)lstLink.Items[selectItemIndex]).Url;
+				WebLabel tempLink = new WebLabel();
+				tempLink.Text = ((WebLabel)lstLink.Items[selectItemIndex]).Text;
+				tempLink.Url = ((WebLabel)lstLink.Items[selectItemIndex]).Url;
 
 				if(selectItemIndex < lstLink.Items.Count-1)
 				{
 					lstLink.Items.RemoveAt(selectItemIndex);
-					lstLink.Items.Insert((selectItemIndex+1),tempStr);
+					lstLink.Items.Insert((selectItemIndex+1),tempLink);
 				}
 			}
 		}
 
 		private void menuLinkRemove_Click(object sender, System.EventArgs e)
 		{
-			int index;
-			index = mouseY/lstLink.ItemHeight;
+			int index = mouseY/lstLink.ItemHeight;
 			if(index >= lstLink.Items.Count)
 			{
 				return;
@@ -3427,8 +3415,7 @@ namespace Transients
 					if(lbSender.SelectedIndex >= 0)
 					{
 						//get the title and open source url
-						WebLabel tempLink = new WebLabel();
-						tempLink = (WebLabel) lbSender.Items[lbSender.SelectedIndex];
+						WebLabel tempLink = (WebLabel) lbSender.Items[lbSender.SelectedIndex];
 						
 						try
 						{

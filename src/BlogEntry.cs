@@ -405,16 +405,13 @@ namespace Transients
 						if(endpoint == null || endpoint.Equals(""))
 							endpoint = "https://www.blogger.com/atom/";
 						Uri blogger = new Uri(endpoint);
-						Atom myAtomObj=null;
 						generatorType gen = new generatorType();
 						gen.url = "http://atom-sample.example/";
 						gen.Value = "Alex's Atom API Sample via Atomizer";
 						gen.version = "1.0";
 				
-						myAtomObj = Atom.Create(blogger, gen, username, password);
-						service[] services=null;
-						
-						services=myAtomObj.GetServices();
+						Atom myAtomObj = Atom.Create(blogger, gen, username, password);
+						service[] services = myAtomObj.GetServices();
        				
 						foreach(service i in services)
 						{
@@ -422,9 +419,9 @@ namespace Transients
 							// The entry goes to every service whose name matches the stored blog
 							// name and whose type is a blog. If none match, nothing is sent and
 							// false is returned.
-							if(i.name.Equals(blogname) && (i.srvType).Equals(serviceType.blog))
+							if(i.name.Equals(blogname) && i.srvType.Equals(serviceType.blog))
 							{
-								entryType testResults = myAtomObj.PostBlogEntry(i.postURL, txtTitle.Text, rTxtBlog.Text, "Category");
+								myAtomObj.PostBlogEntry(i.postURL, txtTitle.Text, rTxtBlog.Text, "Category");
 								posted = true;
 							}
 						}
@@ -437,7 +434,7 @@ namespace Transients
 				{
 					// Any failure while connecting, listing services or posting ends up here. The
 					// caller then keeps the form and draft as they were.
-					MessageBox.Show("Problem submitting blog entry to server:\n"+ex.Message.ToString()+"\n Please try again later.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show("Problem submitting blog entry to server:\n"+ex.Message+"\n Please try again later.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					System.Diagnostics.Debug.WriteLine(ex);
 					return false;
 				}
