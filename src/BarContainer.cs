@@ -2028,9 +2028,9 @@ namespace Transients
 			else
 			{
 				//generate HTML to disp
-				String htmlDir = this.GenerateHTML(startDate, longDate, false);
+				String htmlPath = this.GenerateHTML(startDate, longDate, false);
 
-				calViewForm = new CalendarViewer(htmlDir, longDate, (String)rKey.GetValue("name"));
+				calViewForm = new CalendarViewer(htmlPath, longDate, (String)rKey.GetValue("name"));
 				calViewForm.Show();
 			}
 			Debug.WriteLine("Date Selected: Start = " + e.Start.ToShortDateString() + " : End = " + e.End.ToShortDateString());
@@ -2798,10 +2798,10 @@ namespace Transients
 				tempDir = fileDirNameMain + dateString + @"/";
 			}
 			
-			String saveDir = tempDir+@"tLife"+dateString+@".html";
+			String pagePath = tempDir+@"tLife"+dateString+@".html";
 
 			//delete the file name if it exists and write again.
-			if(System.IO.File.Exists(saveDir)) System.IO.File.Delete(saveDir);
+			if(System.IO.File.Exists(pagePath)) System.IO.File.Delete(pagePath);
 
 			string toBeWritten;
 			toBeWritten = "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=ISO-8859-1\" />";
@@ -2816,15 +2816,15 @@ namespace Transients
 
 			
 			//store today's item list
-			string reader = tempDir + "TodaysItemList.txt";
+			string itemFile = tempDir + "TodaysItemList.txt";
 			// Each section appears only when its file exists. The Store methods delete a file when
 			// its list is empty, so an empty list gives no heading.
-			if(System.IO.File.Exists(reader))
+			if(System.IO.File.Exists(itemFile))
 			{
 				toBeWritten = toBeWritten + "<div style=\"color: #8f8f8f; font-size: 1.9em; font-family:Arial, Helvetica, sans-serif;\tfont-weight: bold; margin: 30px 0 0 0; \">Today I ...</div>";
 				toBeWritten = toBeWritten + "<div style=\"font-family:Arial, Helvetica, sans-serif \"><ul style = \"list-style: disc\">";
 				string textFromFile = "";
-				StreamReader le_reader = new StreamReader(reader, true);
+				StreamReader le_reader = new StreamReader(itemFile, true);
 				while ((textFromFile = le_reader.ReadLine()) != null)
 				{
 					toBeWritten = toBeWritten + "<li style = \"color: #4f4e3a; line-height: 1.8em\">" + textFromFile + "</li>";
@@ -2834,13 +2834,13 @@ namespace Transients
 			}
 			
 			//store today's to do
-			string todoDir = tempDir + "TodaysToDoList.txt";
-			if(System.IO.File.Exists(todoDir))
+			string todoFile = tempDir + "TodaysToDoList.txt";
+			if(System.IO.File.Exists(todoFile))
 			{
 				toBeWritten = toBeWritten + "<div style=\"color: #8f8f8f; font-size: 1.9em; font-family:Arial, Helvetica, sans-serif;\tfont-weight: bold; margin: 30px 0 0 0; \">On my ToDo list ...</div>";
 				toBeWritten = toBeWritten + "<div style=\"font-family:Arial, Helvetica, sans-serif \"><ul style = \"list-style: disc\">";
 				string textFromFile = "";
-				StreamReader le_reader = new StreamReader(todoDir, true);
+				StreamReader le_reader = new StreamReader(todoFile, true);
 				while ((textFromFile = le_reader.ReadLine()) != null)
 				{
 					toBeWritten = toBeWritten + "<li style = \"color: #4f4e3a; line-height: 1.8em\">" + textFromFile + "</li>";	
@@ -2872,15 +2872,15 @@ namespace Transients
 			this.StorePhoto();
 
 			//display photos in HTML, 240 x 180
-			string photoFileDir = tempDir + @"Photos/TodaysPhotos.txt";
+			string photoListFile = tempDir + @"Photos/TodaysPhotos.txt";
 			// The StorePhoto call above always rewrites the CurrentInfo photo list from photoAry,
 			// whichever folder this page is built from.
-			if(System.IO.File.Exists(photoFileDir))
+			if(System.IO.File.Exists(photoListFile))
 			{
 				toBeWritten = toBeWritten + "<div style=\"color: #8f8f8f;\tfont-size: 1.9em; font-family:Arial, Helvetica, sans-serif;\tfont-weight: bold; margin: 30px 0 0 0; \">Pictures I ran across today:</div>";
 				toBeWritten = toBeWritten + "<div style=\"padding-bottom: 30px; padding-top:30px\">";
 				string photoFromFile = "";
-				StreamReader le_reader = new StreamReader(photoFileDir, true);
+				StreamReader le_reader = new StreamReader(photoListFile, true);
 				while ((photoFromFile = le_reader.ReadLine()) != null)
 				{
 					// Each listed photo is reloaded by its file name from this day's Photos folder
@@ -2892,35 +2892,35 @@ namespace Transients
 					ScalePhoto(new Size(240,180), phtml);
 					StoreHTMLPhoto(phtml, photoFromFile, tempDir);
 
-					FileInfo tempPI = new System.IO.FileInfo(photoFromFile);
+					FileInfo photoInfo = new System.IO.FileInfo(photoFromFile);
 					// The img source is the absolute local path of that scaled copy.
-					string tempString = tempDir+@"Photos/ForHTML/"+tempPI.Name;
+					string htmlPhotoPath = tempDir+@"Photos/ForHTML/"+photoInfo.Name;
 
-					toBeWritten = toBeWritten + "<img src=\"" + tempString + "\"border=\"0\" />&nbsp;&nbsp;";
+					toBeWritten = toBeWritten + "<img src=\"" + htmlPhotoPath + "\"border=\"0\" />&nbsp;&nbsp;";
 				}
 				le_reader.Close();
 				toBeWritten = toBeWritten + "</div>";
 			}
 		
 			//display links to blogs in the order that they have been posted today
-			string blogFileDir = tempDir + @"BlogEntries/TodaysBlogs.txt";
-			Debug.WriteLine("BlogDir: " + blogFileDir);
-			if(System.IO.File.Exists(blogFileDir))
+			string blogListFile = tempDir + @"BlogEntries/TodaysBlogs.txt";
+			Debug.WriteLine("BlogDir: " + blogListFile);
+			if(System.IO.File.Exists(blogListFile))
 			{
 				string blogAddress = (string) rKey.GetValue("blogAddress");
 				string blogName = (string) rKey.GetValue("blogName");
 
 				toBeWritten = toBeWritten + "<div style=\"color: #8f8f8f;\tfont-size: 1.9em; font-family:Arial, Helvetica, sans-serif;\tfont-weight: bold; margin: 30px 0 0 0; \">Posted today on my blog:</div>";
 				toBeWritten = toBeWritten + "<div style=\"font-family:Arial, Helvetica, sans-serif\"><ul style = \"list-style: disc\">";
-				string fileDir = "";
+				string entryName = "";
 				string heading = "";
 				string refreshedPath = "";
-				StreamReader le_reader = new StreamReader(blogFileDir, true);
-				while ((fileDir = le_reader.ReadLine()) != null)
+				StreamReader le_reader = new StreamReader(blogListFile, true);
+				while ((entryName = le_reader.ReadLine()) != null)
 				{
 					// TodaysBlogs.txt lists entry file names relative to BlogEntries. Each entry's
 					// first line is used as the heading and its second as the opening text.
-					refreshedPath = tempDir+@"BlogEntries/" + fileDir;
+					refreshedPath = tempDir+@"BlogEntries/" + entryName;
 					
 					//get heading, content and display
 					StreamReader finStream = new StreamReader(refreshedPath, true);
@@ -3012,11 +3012,11 @@ namespace Transients
 			toBeWritten = toBeWritten + "</div></div></body></html>";
 	
 			//create the streamwriter once the page is built, so a failure above leaves no file open
-			StreamWriter writer = new StreamWriter(saveDir, true);
+			StreamWriter writer = new StreamWriter(pagePath, true);
 			writer.Write(toBeWritten);
 			writer.Close();
 
-			return saveDir;
+			return pagePath;
 		}
 	
 		//check if the pass file has been created
@@ -3185,48 +3185,48 @@ namespace Transients
 					}
 
 					//move all the rest of the files that are left from the list:
-					string[] s1 = System.IO.Directory.GetFiles(oldDir);
+					string[] oldFiles = System.IO.Directory.GetFiles(oldDir);
 					FileInfo tempFINFO;
-					foreach(string s2 in s1)
+					foreach(string oldFile in oldFiles)
 					{
 						// The newer to-do list replaces the archived one rather than being
 						// appended to it.
-						if(s2 == (oldDir + @"/TodaysToDoList.txt"))
+						if(oldFile == (oldDir + @"/TodaysToDoList.txt"))
 						{
 							//move the todo list
 							if(System.IO.File.Exists(testDir + @"/TodaysToDoList.txt")) System.IO.File.Delete(testDir + @"/TodaysToDoList.txt");
 							System.IO.File.Move((oldDir + @"/TodaysToDoList.txt"), testDir + @"/TodaysToDoList.txt");
 						
 						}
-						else if(s2 == (oldDir + @"/TodaysActivity.txt"))
+						else if(oldFile == (oldDir + @"/TodaysActivity.txt"))
 						{
-							myFileAppend(s2,testDir+@"/TodaysActivity.txt");
+							myFileAppend(oldFile,testDir+@"/TodaysActivity.txt");
 						}
-						else if(s2 == (oldDir + @"/TodaysComment.txt"))
+						else if(oldFile == (oldDir + @"/TodaysComment.txt"))
 						{
-							myFileAppend(s2,testDir+@"/TodaysComment.txt");
+							myFileAppend(oldFile,testDir+@"/TodaysComment.txt");
 						}
-						else if(s2 == (oldDir + @"/TodaysItemList.txt"))
+						else if(oldFile == (oldDir + @"/TodaysItemList.txt"))
 						{
-							myFileAppend(s2,testDir+@"/TodaysItemList.txt");
+							myFileAppend(oldFile,testDir+@"/TodaysItemList.txt");
 						}
-						else if(s2 == (oldDir + @"/TodaysLinks.txt"))
+						else if(oldFile == (oldDir + @"/TodaysLinks.txt"))
 						{
-							myFileAppend(s2,testDir+@"/TodaysLinks.txt");
+							myFileAppend(oldFile,testDir+@"/TodaysLinks.txt");
 						}
-						else if(s2 == (oldDir + @"/TodaysLocation.txt"))
+						else if(oldFile == (oldDir + @"/TodaysLocation.txt"))
 						{
-							myFileAppend(s2,testDir+@"/TodaysLocation.txt");
+							myFileAppend(oldFile,testDir+@"/TodaysLocation.txt");
 						}
-						else if(s2 == (oldDir + @"/TodaysMood.txt"))
+						else if(oldFile == (oldDir + @"/TodaysMood.txt"))
 						{
-							myFileAppend(s2,testDir+@"/TodaysMood.txt");
+							myFileAppend(oldFile,testDir+@"/TodaysMood.txt");
 						}
 						else
 						{
 							// Any other file, such as a generated page, moves only if the archive
 							// lacks its name.
-							tempFINFO = new System.IO.FileInfo(s2);
+							tempFINFO = new System.IO.FileInfo(oldFile);
 							//get file name, check filedir, if not present, then move it in.
 							if(!System.IO.File.Exists(testDir+@"/"+tempFINFO.Name))
 								tempFINFO.MoveTo(testDir+@"/"+tempFINFO.Name);
@@ -3535,11 +3535,11 @@ namespace Transients
 			string newLine2 = "%0A%0A";//newlines are based on cr + lf
 
 			//store today's item list
-			string reader = currInfoPath + "TodaysItemList.txt";
-			if(System.IO.File.Exists(reader))
+			string itemFile = currInfoPath + "TodaysItemList.txt";
+			if(System.IO.File.Exists(itemFile))
 			{
 				attachments = attachments + "Today I ..." + newLine2;
-				StreamReader le_reader = new StreamReader(reader, true);
+				StreamReader le_reader = new StreamReader(itemFile, true);
 
 				string textFromFile = "";
 				while ((textFromFile = le_reader.ReadLine()) != null)
@@ -3551,11 +3551,11 @@ namespace Transients
 			}
 			
 			//store today's to do
-			string todoreader = currInfoPath + "TodaysToDoList.txt";
-			if(System.IO.File.Exists(todoreader))
+			string todoFile = currInfoPath + "TodaysToDoList.txt";
+			if(System.IO.File.Exists(todoFile))
 			{
 				attachments = attachments + "On my ToDo list ..." + newLine2;
-				StreamReader le_reader = new StreamReader(todoreader, true);
+				StreamReader le_reader = new StreamReader(todoFile, true);
 				string textFromFile = "";
 				
 				while ((textFromFile = le_reader.ReadLine()) != null)
@@ -3587,23 +3587,23 @@ namespace Transients
 			}
 			
 			//display links to blogs in the order that they have been posted today		
-			string blogFileDir = currInfoPath + @"BlogEntries/TodaysBlogs.txt";
-			if(System.IO.File.Exists(blogFileDir))
+			string blogListFile = currInfoPath + @"BlogEntries/TodaysBlogs.txt";
+			if(System.IO.File.Exists(blogListFile))
 			{
 				string blogAddress = (string) rKey.GetValue("blogAddress");
 				string blogName = (string) rKey.GetValue("blogName");
 
 				attachments = attachments + "Posted today on my blog:" + newLine2;
 				
-				string fileDir = "";
+				string entryName = "";
 				string heading = "";
 				String headerContent = "";
 				string refreshedPath = "";
 
-				StreamReader le_reader = new StreamReader(blogFileDir, true);
-				while ((fileDir = le_reader.ReadLine()) != null)
+				StreamReader le_reader = new StreamReader(blogListFile, true);
+				while ((entryName = le_reader.ReadLine()) != null)
 				{
-					refreshedPath = currInfoPath+@"BlogEntries/" + fileDir;
+					refreshedPath = currInfoPath+@"BlogEntries/" + entryName;
 					
 					//get heading, content and display
 					StreamReader finStream = new StreamReader(refreshedPath, true);
@@ -3696,13 +3696,13 @@ namespace Transients
 			// The record's name is built from the unpadded clock time: 14:05:09 gives
 			// "tLifeMessageSent_14h-5m-9s.txt". Two sends within the same second therefore replace
 			// one another.
-			string tempDir = currInfoPath +	 "tLifeMessageSent_" + hrs + "h-" + mins + "m-" + secs +"s.txt";
+			string sentFile = currInfoPath +	 "tLifeMessageSent_" + hrs + "h-" + mins + "m-" + secs +"s.txt";
 			//create a document for reference only, storing the raw text in to dir
 			//delete the file name if it exists and write again.
-			if(System.IO.File.Exists(tempDir)) System.IO.File.Delete(tempDir);
+			if(System.IO.File.Exists(sentFile)) System.IO.File.Delete(sentFile);
 	
 			//write the text and create streamwriter
-			StreamWriter writer = new StreamWriter(tempDir, true);
+			StreamWriter writer = new StreamWriter(sentFile, true);
 			writer.Write(attachments);
 			writer.Close();
 
@@ -3710,7 +3710,7 @@ namespace Transients
 			// Process.Start hands the mailto URI to the shell, which opens the default mail
 			// client.
 			System.Diagnostics.Process.Start(mail2Send);
-			return tempDir;
+			return sentFile;
 		}
 	}	
 }
